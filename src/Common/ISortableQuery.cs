@@ -1,0 +1,7 @@
+namespace Melrinix.X.Common.Core.DTOs.Queries
+{
+    public interface ISortableQuery
+    {
+        string Sort { get; }
+    }
+}

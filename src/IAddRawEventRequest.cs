@@ -1,0 +1,6 @@
+namespace Melrinix.X.Schreiber.FullOnCore
+{
+    public interface IAddRawEventRequest
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Melrinix.X.Common.Core.DTOs.Queries;
+
+namespace Melrinix.X.Schreiber.FullOnCore
+{
+    public interface IGetRawEventsQuery : ISortableQuery
+    {
+    }
+}

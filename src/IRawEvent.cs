@@ -1,0 +1,6 @@
+namespace Melrinix.X.Schreiber.FullOnCore.Entities
+{
+    public interface IRawEvent
+    {
+    }
+}
