@@ -15,39 +15,35 @@ namespace Melrinix.X.Schreiber.FullOnCore.Services
 
         public virtual IRawEventResponse Add(IAddRawEventRequest request)
         {
-            var t = ((Melrinix.X.Schreiber.FullOnCore.DTOs.AddRawEventRequest)request).GetEntity();
-            base.Add(t);
+            var rawEvent = ((Melrinix.X.Schreiber.FullOnCore.DTOs.AddRawEventRequest)request).GetEntity();
+            base.Add(rawEvent);
             Repo.SaveChanges();
 
-            return Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(t);
+            return Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(rawEvent);
         }
 
         public virtual async Task<IRawEventResponse> AddAsync(IAddRawEventRequest request) 
         { 
-            RawEvent? t = null;
-
-            t = ((Melrinix.X.Schreiber.FullOnCore.DTOs.AddRawEventRequest)request).GetEntity();
-            await base.AddAsync(t);
+            var rawEvent = ((Melrinix.X.Schreiber.FullOnCore.DTOs.AddRawEventRequest)request).GetEntity();
+            await base.AddAsync(rawEvent);
             await Repo.SaveChangesAsync();
 
-            return Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(t);
+            return Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(rawEvent);
         }
 
         public virtual IRawEventResponse[] Get(IGetRawEventsQuery getRawEventsQuery)
         {
-            IEnumerable<RawEvent> rawevents = Repo.Get((Melrinix.X.Schreiber.FullOnCore.DTOs.GetRawEventsQuery)getRawEventsQuery);
+            IEnumerable<RawEvent> rawEvents = Repo.Get((Melrinix.X.Schreiber.FullOnCore.DTOs.GetRawEventsQuery)getRawEventsQuery);
 
-            var response = Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(rawevents);
-            
-            return response;
+            return Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(rawEvents);
         }
 
         public IRawEventResponse? Get(long id)
         {
-            var t = Repo.Find(id);
-            if (t != null)
+            var rawEvent = Repo.Find(id);
+            if (rawEvent != null)
             {
-                return Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(t);
+                return Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(rawEvent);
             }
 
             return null;
@@ -55,19 +51,17 @@ namespace Melrinix.X.Schreiber.FullOnCore.Services
 
         public virtual async Task<IRawEventResponse[]> GetAsync(IGetRawEventsQuery getRawEventsQuery) 
         {
-            var rawevents = await Repo.GetAsync((Melrinix.X.Schreiber.FullOnCore.DTOs.GetRawEventsQuery)getRawEventsQuery);
+            var rawEvents = await Repo.GetAsync((Melrinix.X.Schreiber.FullOnCore.DTOs.GetRawEventsQuery)getRawEventsQuery);
 
-            var response = Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(rawevents);
-            
-            return response;
+            return Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(rawEvents);
         }
 
         public async Task<IRawEventResponse?> GetAsync(long id)
         {
-            var t = await Repo.FindAsync(id);
-            if (t != null)
+            var rawEvent = await Repo.FindAsync(id);
+            if (rawEvent != null)
             {
-                return Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(t);
+                return Melrinix.X.Schreiber.FullOnCore.DTOs.RawEventResponse.From(rawEvent);
             }
 
             return null;
