@@ -27,7 +27,7 @@ namespace Melrinix.X.Schreiber.FullOnCore.DTOs
              return new RawEvent {
 				Type = this.Type,
 				BusinessId = this.BusinessId,
-				StreamId = this.StreamId == null ? Guid.NewGuid() : (Guid) this.StreamId,
+				StreamId = this.StreamId ?? Guid.NewGuid(),
 				Data = this.Data == null ? null : JsonDocument.Parse(JsonSerializer.Serialize(this.Data)),
 				UserId = this.UserId,
 				CreatedAt = DateTimeOffset.UtcNow
